@@ -1,0 +1,166 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// The player ball; frozen until the first drag, then moved by charges, the goal and the field.
+/// </summary>
+public class C_MainCircle : MonoBehaviour
+{
+    Vector2 hoge;
+    Vector2 force;
+    Vector2 nowpos;
+    Vector2 kariforce;
+    Vector2 field;
+    Vector2 velocity;
+    Rigidbody2D rigid2D;
+    int i;
+    C_num num;
+    int thisnum;
+    public int life;
+    private string nowScene;
+    private int nextScene;
+    private int hogehogehoge = 0;
+    private bool started = false;
+    private bool cleared = false;
+    private float totalTime = 0f;
+    private float firstTapTime = -100f;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Time is frozen until the launch drag ends in starter().
+        Application.targetFrameRate = 60;
+        nowScene = SceneManager.GetActiveScene().name;
+        // Same naming rule as C_LevelLoader: the scene name must be a prefix of five characters
+        // then a number.
+        nextScene = int.Parse(nowScene.Substring(5)) +1;
+        rigid2D = GetComponent<Rigidbody2D>();
+        hoge = new Vector2(1,1);
+        force = new Vector2(0,0);
+        rigid2D.AddForce(new Vector2(0,0));
+        thisnum = GetComponent<C_num>().num;
+        GetComponent<C_num>().destroyed =false;
+        field = GameObject.Find("field").GetComponent<C_field>().field/1000f;
+        Time.timeScale = 0f;
+    }
+
+    /// <summary>
+    /// Launch is a one-time impulse of half the pixel drag: dragging 200 pixels right pushes with
+    /// force (100,0).
+    /// </summary>
+    void starter()
+    {
+        if(Input.GetMouseButtonDown(0)){
+            velocity = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
+        }
+        else if(Input.GetMouseButtonUp(0)){
+            // Unfreezes physics before the push so the ball moves from this frame on.
+            Time.timeScale = 1f;
+            velocity = new Vector2(Input.mousePosition.x,Input.mousePosition.y) - velocity;
+            velocity = velocity*0.5f;
+            rigid2D.AddForce(velocity);
+            started = true;
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        field = GameObject.Find("field").GetComponent<C_field>().field/1000f;
+        if(!started){
+            starter();
+        }
+        Debug.Log(cleared);
+    }
+
+    void FixedUpdate() 
+    {
+        GameObject[] minus_gos = GameObject.FindGameObjectsWithTag("MINUS");
+        GameObject[] plus_gos = GameObject.FindGameObjectsWithTag("PLUS");
+        GameObject goal = GameObject.FindGameObjectWithTag("GOAL");
+
+        nowpos = transform.position;
+        force = new Vector2(0,0);
+
+        // Double-tap restart: two presses under 0.5 seconds apart reload the stage.
+        totalTime += Time.deltaTime;
+        // Mouse-down events are per frame, so FixedUpdate can miss or repeat them depending on
+        // frame and physics step rates.
+        if(Input.GetMouseButtonDown(0)){
+            if(totalTime - firstTapTime < 0.5f){
+                gameover();
+            }
+            firstTapTime = totalTime;
+        }
+
+        // Sign is per unit product num*thisnum: MINUS is subtracted and PLUS added, so like-signed
+        // products repel and unlike ones attract.
+        for(i=0;i<minus_gos.Length;i++){
+            kariforce = new Vector2(minus_gos[i].transform.position.x, minus_gos[i].transform.position.y) - nowpos;
+            if(kariforce.sqrMagnitude > 0.001f){
+                num = minus_gos[i].GetComponent<C_num>();
+                kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
+                force = force - kariforce;
+            }
+        }
+        for(i=0;i<plus_gos.Length;i++){
+            kariforce = new Vector2(plus_gos[i].transform.position.x, plus_gos[i].transform.position.y) - nowpos;
+            if(kariforce.sqrMagnitude > 0.001f){
+                num = plus_gos[i].GetComponent<C_num>();
+                kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
+                force = force + kariforce;
+            }
+        }
+        // The goal is also a charge, acting like a PLUS source by its C_num value.
+        kariforce = new Vector2(goal.transform.position.x, goal.transform.position.y) - nowpos;
+        if(kariforce.sqrMagnitude > 0.001f){
+            num = goal.GetComponent<C_num>();
+            kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
+            force = force + kariforce;
+        }
+        // The field is subtracted here but added in C_plus, so it pushes this body and plus
+        // charges opposite ways.
+        force = force - field;
+        // Overall gain of 10 is applied to every contribution, field included.
+        force = 10f*force;
+
+        rigid2D.AddForce(force);
+    }
+
+    /// <summary>
+    /// Goal clears, OBJECT costs one life, and touching anything else ends the run at once.
+    /// </summary>
+    void OnCollisionEnter2D(Collision2D collision)
+    {
+        if(collision.gameObject.tag == "GOAL"){
+            clear();
+        }
+        else if(collision.gameObject.tag == "OBJECT"){
+            life--;
+            if(life <= 0){
+                gameover();
+            }
+        }
+        else{
+            gameover();
+        }
+    }
+
+    void clear()
+    {
+        GameObject.Find("LevelLoader").GetComponent<C_LevelLoader>().cleared = true;
+        cleared = true;
+        GameObject.Find("clear").GetComponent<UnityEngine.UI.Text>().enabled = true;
+    }
+
+    /// <summary>
+    /// The reload resets the stage; timeScale stays 0 until the next launch.
+    /// </summary>
+    void gameover()
+    {
+        string sceneName = SceneManager.GetActiveScene().name;
+        SceneManager.LoadScene(sceneName);
+        Time.timeScale = 0f;
+        Debug.Log("gameover");
+    }
+}
