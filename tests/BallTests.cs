@@ -48,22 +48,18 @@ public class BallTests : SceneTest
         var arrow = Make("arrow").AddComponent<C_MainArrow>().transform;
         Host.Step();
         Assert.Equal(0f, arrow.localScale.x);
-        Host.MoveMouse(100f, 100f);
-        Host.Press();
-        Host.Step();
-        Host.MoveMouse(200f, 150f);
-        Host.Step();
-        Assert.Equal(0.3354f, arrow.localScale.x, 4);
-        Assert.Equal(-153.43f, arrow.rotation.eulerAngles.z, 2);
-        Host.Release();
-        Host.Step();
-        Host.MoveMouse(100f, 100f);
-        Host.Press();
-        Host.Step();
-        Host.MoveMouse(300f, 400f);
-        Host.Step();
-        Assert.Equal(0.3354f, arrow.localScale.x, 4);
-        Assert.Equal(-153.43f, arrow.rotation.eulerAngles.z, 2);
+        foreach (var (toX, toY) in new[] { (200f, 150f), (300f, 400f) })
+        {
+            Host.MoveMouse(100f, 100f);
+            Host.Press();
+            Host.Step();
+            Host.MoveMouse(toX, toY);
+            Host.Step();
+            Host.Release();
+            Host.Step();
+            Assert.Equal(0.3354f, arrow.localScale.x, 4);
+            Assert.Equal(-153.43f, arrow.rotation.eulerAngles.z, 2);
+        }
     }
 
     [Fact]
