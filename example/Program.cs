@@ -48,10 +48,10 @@ Make("input").AddComponent<C_Inputs>();
 Make("arrow").AddComponent<C_MainArrow>();
 Host.Step();
 
-// The ball at world (0,-3) is at screen (240,144); the drag runs up toward the goal.
-Host.MoveMouse(240f, 144f);
+// The drag runs down, away from the goal, and the arrow and the push point up toward it.
+Host.MoveMouse(240f, 544f);
 Host.Press();
-for (var y = 144f; y <= 544f; y += 100f)
+for (var y = 544f; y >= 144f; y -= 100f)
 {
     Host.MoveMouse(240f, y);
     Host.Step();

@@ -45,8 +45,8 @@ public class C_MainCircle : MonoBehaviour
     }
 
     /// <summary>
-    /// Launch is a one-time impulse of half the pixel drag: dragging 200 pixels right pushes with
-    /// force (100,0).
+    /// Launch is a one-time impulse of half the pixel drag, against it as the arrow shows: dragging
+    /// 200 pixels right pushes with force (-100,0).
     /// </summary>
     void starter()
     {
@@ -56,7 +56,7 @@ public class C_MainCircle : MonoBehaviour
         else if(Input.GetMouseButtonUp(0)){
             // Unfreezes physics before the push so the ball moves from this frame on.
             Time.timeScale = 1f;
-            velocity = new Vector2(Input.mousePosition.x,Input.mousePosition.y) - velocity;
+            velocity = velocity - new Vector2(Input.mousePosition.x,Input.mousePosition.y);
             velocity = velocity*0.5f;
             rigid2D.AddForce(velocity);
             started = true;
@@ -70,6 +70,17 @@ public class C_MainCircle : MonoBehaviour
         if(!started){
             starter();
         }
+        else{
+            // Double-tap restart: two presses under 0.5 seconds apart reload the stage. Mouse-down
+            // events are per frame, so they are read here, once a frame, from the launch on.
+            totalTime += Time.deltaTime;
+            if(Input.GetMouseButtonDown(0)){
+                if(totalTime - firstTapTime < 0.5f){
+                    gameover();
+                }
+                firstTapTime = totalTime;
+            }
+        }
         Debug.Log(cleared);
     }
 
@@ -81,17 +92,6 @@ public class C_MainCircle : MonoBehaviour
 
         nowpos = transform.position;
         force = new Vector2(0,0);
-
-        // Double-tap restart: two presses under 0.5 seconds apart reload the stage.
-        totalTime += Time.deltaTime;
-        // Mouse-down events are per frame, so FixedUpdate can miss or repeat them depending on
-        // frame and physics step rates.
-        if(Input.GetMouseButtonDown(0)){
-            if(totalTime - firstTapTime < 0.5f){
-                gameover();
-            }
-            firstTapTime = totalTime;
-        }
 
         // Sign is per unit product num*thisnum: MINUS is subtracted and PLUS added, so like-signed
         // products repel and unlike ones attract.
@@ -128,7 +128,8 @@ public class C_MainCircle : MonoBehaviour
     }
 
     /// <summary>
-    /// Goal clears, OBJECT costs one life, and touching anything else ends the run at once.
+    /// Goal clears, OBJECT costs one life, and touching anything else ends the run at once; once
+    /// cleared, no touch ends it.
     /// </summary>
     void OnCollisionEnter2D(Collision2D collision)
     {
@@ -137,11 +138,11 @@ public class C_MainCircle : MonoBehaviour
         }
         else if(collision.gameObject.tag == "OBJECT"){
             life--;
-            if(life <= 0){
+            if(life <= 0 && !cleared){
                 gameover();
             }
         }
-        else{
+        else if(!cleared){
             gameover();
         }
     }

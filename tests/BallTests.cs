@@ -72,8 +72,8 @@ public class BallTests : SceneTest
         Launch(100f, 300f);
         Assert.Equal(1f, Time.timeScale);
         Host.Step(2);
-        Assert.Equal(100f / 60f, Velocity(ball).x, 5);
-        Assert.True(ball.transform.position.x > 0f);
+        Assert.Equal(-100f / 60f, Velocity(ball).x, 5);
+        Assert.True(ball.transform.position.x < 0f);
     }
 
     [Theory]
@@ -89,14 +89,19 @@ public class BallTests : SceneTest
         Assert.Equal(velocityX, Velocity(ball).x, 6);
     }
 
-    [Fact]
-    public void ReachingTheGoalClears()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ReachingTheGoalClearsAndAdvances(bool wallAfterGoal)
     {
         Stage(0.9f, 0f);
+        if (wallAfterGoal) Body("wall", "Untagged", -0.9f, 0f, 0, true);
         Launch(100f, 100f);
         Host.Step();
         Assert.True(GameObject.Find("LevelLoader").GetComponent<C_LevelLoader>().cleared);
         Assert.True(GameObject.Find("clear").GetComponent<UnityEngine.UI.Text>().enabled);
+        Host.Step(30);
+        Assert.Equal("stage2", SceneManager.GetActiveScene().name);
     }
 
     [Theory]
