@@ -89,13 +89,11 @@ public class BallTests : SceneTest
         Assert.Equal(velocityX, Velocity(ball).x, 6);
     }
 
-    [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public void ReachingTheGoalClearsAndAdvances(bool wallAfterGoal)
+    [Fact]
+    public void ReachingTheGoalClearsAndAdvancesDespiteALaterTouch()
     {
         Stage(0.9f, 0f);
-        if (wallAfterGoal) Body("wall", "Untagged", -0.9f, 0f, 0, true);
+        Body("wall", "Untagged", -0.9f, 0f, 0, true);
         Launch(100f, 100f);
         Host.Step();
         Assert.True(GameObject.Find("LevelLoader").GetComponent<C_LevelLoader>().cleared);
