@@ -12,9 +12,9 @@ public class C_sminus : MonoBehaviour
 
     private Sprite nutral;
     private Sprite minus;
-    private int hoge = 0;
-    private int fuga = 0;
-    private int kari = 0;
+    private int litCount = 0;
+    private int frameCount = 0;
+    private int pendingNum = 0;
     private bool destroy = false;
     private GameObject obj;
 
@@ -31,29 +31,29 @@ public class C_sminus : MonoBehaviour
     {
         // Replacement is done a frame late so the new splus's num can be set after Instantiate.
         if(destroy == true){
-            obj.GetComponent<C_num>().num = kari;
+            obj.GetComponent<C_num>().num = pendingNum;
             Debug.Log(obj.GetComponent<C_num>().num);
             Destroy(gameObject);
         }
-        else if(fuga%60==0){
+        else if(frameCount%60==0){
             Instantiate(hamon, transform.position,Quaternion.identity);
         }
-        fuga++;
+        frameCount++;
     }
 
     void OnCollisionEnter2D(Collision2D collision)
     {
         // Neutral state: the next PLUS turns it into splus, and a MINUS recharges it.
         if(GetComponent<C_num>().num == 0){
-            if(collision.gameObject.tag == "PLUS" && hoge == 0 && destroy == false){
+            if(collision.gameObject.tag == "PLUS" && litCount == 0 && destroy == false){
                 obj = Instantiate(splus,transform.position,Quaternion.identity);
-                kari = collision.gameObject.GetComponent<C_num>().num;
+                pendingNum = collision.gameObject.GetComponent<C_num>().num;
                 Destroy(collision.gameObject);
                 destroy = true;
-                hoge++;
+                litCount++;
             }
-            else if(collision.gameObject.tag == "PLUS" && hoge != 0){
-                kari = kari + collision.gameObject.GetComponent<C_num>().num;
+            else if(collision.gameObject.tag == "PLUS" && litCount != 0){
+                pendingNum = pendingNum + collision.gameObject.GetComponent<C_num>().num;
                 Destroy(collision.gameObject);
                 destroy = true;
             }
@@ -62,8 +62,8 @@ public class C_sminus : MonoBehaviour
                 GetComponent<C_num>().num = collision.gameObject.GetComponent<C_num>().num;
                 GetComponent<SpriteRenderer>().sprite = minus;
                 Destroy(collision.gameObject);
-                kari = 0;
-                hoge = 0;
+                pendingNum = 0;
+                litCount = 0;
             }
         }
         else if(collision.gameObject.tag == "PLUS"){
@@ -80,12 +80,12 @@ public class C_sminus : MonoBehaviour
             }
             else if(GetComponent<C_num>().num - collision.gameObject.GetComponent<C_num>().num <0){
                 obj = Instantiate(splus,transform.position,Quaternion.identity);
-                kari = collision.gameObject.GetComponent<C_num>().num - GetComponent<C_num>().num;
+                pendingNum = collision.gameObject.GetComponent<C_num>().num - GetComponent<C_num>().num;
                 GetComponent<C_num>().num = 0;
                 Destroy(collision.gameObject);
                 destroy = true;
-                hoge++;
-                Debug.Log(hoge);
+                litCount++;
+                Debug.Log(litCount);
             }
         }
         

@@ -9,9 +9,9 @@ public class C_splus : MonoBehaviour
     public GameObject sminus;//生成するセットするマイナス用のゲームオブジェクト
     GameObject obj;//生成したマイナスを格納するための変数
     public GameObject hamon;//生成する波紋のゲームオブジェクト
-    int hoge=0;//点火状態に何回なったか計算する変数
-    int fuga = 0;//波紋生成のために時間を計測する変数
-    int kari=0;//複数のマイナスの計算用の一時保存変数
+    int litCount=0;//点火状態に何回なったか計算する変数
+    int frameCount = 0;//波紋生成のために時間を計測する変数
+    int pendingNum=0;//複数のマイナスの計算用の一時保存変数
     bool destroy = false;//次のフレームでプラスを削除するかのフラグ
 
     void Start()
@@ -25,49 +25,49 @@ public class C_splus : MonoBehaviour
     void Update()
     {
         // Runs one frame after the collision that set destroy, so the spawned minus has finished
-        // Start before its number is written. Each extra minus touched in that frame adds to kari
-        // first.
+        // Start before its number is written. Each extra minus touched in that frame adds to
+        // pendingNum first.
         if (destroy)
         {
-            obj.GetComponent<C_num>().num = kari;//セット用マイナスにプラスの記録していると数字を保存する
+            obj.GetComponent<C_num>().num = pendingNum;//セット用マイナスにプラスの記録していると数字を保存する
             Debug.Log(obj.GetComponent<C_num>().num);
             Destroy(gameObject);//プラスを削除する
         }
-        else if (fuga % 60 == 0)//60フレームごとに波紋を生成する
+        else if (frameCount % 60 == 0)//60フレームごとに波紋を生成する
         {
             if (hamon != null) Instantiate(hamon, transform.position, Quaternion.identity);//波紋が設定されていれば生成する
         }
-        fuga++;
+        frameCount++;
     }
     void OnCollisionEnter2D(Collision2D collision)//点火状態のプラスが触れたらどのオブジェクトか識別するための関数
     {
         if (GetComponent<C_num>().num == 0)//プラスの記録数字が0の時
         {
-            // When hoge is 0 this is the first minus reached while unlit. It spawns the
+            // When litCount is 0 this is the first minus reached while unlit. It spawns the
             // replacement minus, and the destroy check stops a second spawn.
-            if (collision.gameObject.tag == "MINUS" && hoge == 0 && destroy == false)//触れたオブジェクトがマイナスでかつ点火が一度もされていなかったら
+            if (collision.gameObject.tag == "MINUS" && litCount == 0 && destroy == false)//触れたオブジェクトがマイナスでかつ点火が一度もされていなかったら
             {
                 obj = Instantiate(sminus, transform.position, Quaternion.identity);//通常時マイナスを生成する
-                kari = collision.gameObject.GetComponent<C_num>().num;//触れたマイナスの数字を一時保存する
+                pendingNum = collision.gameObject.GetComponent<C_num>().num;//触れたマイナスの数字を一時保存する
                 Destroy(collision.gameObject);//触れたマイナスを削除する
                 destroy = true;//次のフレームで生成したマイナスに触れたマイナスの記録データを格納し、プラスを削除する
-                hoge++;//点火されたため
+                litCount++;//点火されたため
             }
-            else if (collision.gameObject.tag == "MINUS" && hoge != 0)//触れたオブジェクトがマイナスで点火が一度でもしていたら
+            else if (collision.gameObject.tag == "MINUS" && litCount != 0)//触れたオブジェクトがマイナスで点火が一度でもしていたら
             {
-                kari += collision.gameObject.GetComponent<C_num>().num;//一時保存数字と触れた数字を足す
+                pendingNum += collision.gameObject.GetComponent<C_num>().num;//一時保存数字と触れた数字を足す
                 Destroy(collision.gameObject);//触れたマイナスを削除する
                 destroy = true;//次のフレームで生成したマイナスに触れたマイナスの記録データを格納し、プラスを削除する
             }
             else if (collision.gameObject.tag == "PLUS")//触れたオブジェクトがプラスでだったら
             {
-                // Lighting by another plus copies that plus's number and resets kari and hoge.
-                // With num 0 this is how the plus first gets a charge.
+                // Lighting by another plus copies that plus's number and resets pendingNum and
+                // litCount. With num 0 this is how the plus first gets a charge.
                 GetComponent<C_num>().num = collision.gameObject.GetComponent<C_num>().num;//記録された数字を格納する
                 GetComponent<SpriteRenderer>().sprite = plus;//点火された用の画像へ置き換える
                 Destroy(collision.gameObject);//触れたプラスを削除する
-                kari = 0;
-                hoge = 0;
+                pendingNum = 0;
+                litCount = 0;
             }
         }
         else//プラスの記録数字が0以外だったら
@@ -91,13 +91,13 @@ public class C_splus : MonoBehaviour
                 {
                     obj = Instantiate(sminus, transform.position, Quaternion.identity);//セット用マイナスを生成
                     // The minus is larger, so the leftover goes to the new minus, e.g. 3 against 5
-                    // gives kari 2.
-                    kari = collision.gameObject.GetComponent<C_num>().num - GetComponent<C_num>().num;//生成したオブジェクト用に計算結果を一時保存
+                    // gives pendingNum 2.
+                    pendingNum = collision.gameObject.GetComponent<C_num>().num - GetComponent<C_num>().num;//生成したオブジェクト用に計算結果を一時保存
                     GetComponent<C_num>().num =0;//プラスの記録数字を０にする
                     Destroy(collision.gameObject);//マイナスを削除
                     destroy = true;//次のフレームで生成したマイナスに触れたマイナスの記録データを格納し、プラスを削除する
-                    hoge++;//点火されたため
-                    Debug.Log(hoge);
+                    litCount++;//点火されたため
+                    Debug.Log(litCount);
                 }
             }
         }    

@@ -3,7 +3,7 @@ using UnityEngine;
 //通常時の点ように記録された数字を表示するオブジェクトの動き
 public class C_tensu01 : MonoBehaviour
 {
-    Vector4 kari;
+    Vector4 color;
     // Start is called before the first frame update
     void Start()
     {
@@ -15,11 +15,11 @@ public class C_tensu01 : MonoBehaviour
     {
         transform.localScale += new Vector3(0.01f, 0.01f, 0);
 
-        kari = GetComponent<SpriteRenderer>().color;
+        color = GetComponent<SpriteRenderer>().color;
         // Alpha drops 0.03 per frame, so a label starting at 1 is invisible after about 34 frames.
-        kari += new Vector4(0, 0, 0, -0.03f);//文字を消していく
+        color += new Vector4(0, 0, 0, -0.03f);//文字を消していく
 
-        GetComponent<SpriteRenderer>().color = kari;
+        GetComponent<SpriteRenderer>().color = color;
 
     }
 }
