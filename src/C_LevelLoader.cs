@@ -8,7 +8,7 @@ public class C_LevelLoader : MonoBehaviour
 {
     private string nowScene;
     private int nextScene;
-    private int hogehogehoge;
+    private int framesSinceClear;
     public bool cleared = false;
 
     // Start is called before the first frame update
@@ -25,16 +25,16 @@ public class C_LevelLoader : MonoBehaviour
     {
         if(cleared){
             Debug.Log("hogehogehoge");
-            hogehogehoge++;
+            framesSinceClear++;
             // Runs once per clear; progress only ever rises, so replaying an early stage keeps the
             // best.
-            if(hogehogehoge == 1){
+            if(framesSinceClear == 1){
                 if(PlayerPrefs.GetInt("Data")<nextScene-1){
                     PlayerPrefs.SetInt("Data", (nextScene-1));
                     PlayerPrefs.Save();
                 }
             }
-            if(hogehogehoge>30){
+            if(framesSinceClear>30){
 
                 Debug.Log("hogehogehoge");
 

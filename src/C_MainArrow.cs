@@ -5,10 +5,10 @@ using UnityEngine;
 /// </summary>
 public class C_MainArrow : MonoBehaviour
 {
-    Vector2 velocity;
-    Vector2 vector;
-    float hoge;
-    int n=0;
+    Vector2 dragStart;
+    Vector2 drag;
+    float angle;
+    int dragPhase=0;
 
     // Start is called before the first frame update
     void Start()
@@ -19,22 +19,22 @@ public class C_MainArrow : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // n runs 0 then 1 while dragging then 2, so only the first drag is drawn.
-        if(Input.GetMouseButton(0) && n==0){ //始め
-            velocity = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
-            n++;
+        // dragPhase runs 0 then 1 while dragging then 2, so only the first drag is drawn.
+        if(Input.GetMouseButton(0) && dragPhase==0){ //始め
+            dragStart = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
+            dragPhase++;
         }
-        else if(Input.GetMouseButton(0) && n!=0 && n!=2){ //動いている
-            vector =  new Vector2(Input.mousePosition.x,Input.mousePosition.y) -velocity;
+        else if(Input.GetMouseButton(0) && dragPhase!=0 && dragPhase!=2){ //動いている
+            drag =  new Vector2(Input.mousePosition.x,Input.mousePosition.y) -dragStart;
             // Direction is negated: the arrow points opposite the drag, the way the ball is flung.
-            hoge = Mathf.Atan2((float)(-1f*vector.y),(float)(-1f*vector.x) ) * 180f / Mathf.PI;
+            angle = Mathf.Atan2((float)(-1f*drag.y),(float)(-1f*drag.x) ) * 180f / Mathf.PI;
             // Pixels are scaled down: a 100-pixel drag gives length 1 and scale 0.3.
-            vector = vector *0.01f;
-            transform.localScale = new Vector3(vector.magnitude*0.3f, 1f,1f);
-            transform.rotation = Quaternion.Euler(0f, 0f, hoge); 
+            drag = drag *0.01f;
+            transform.localScale = new Vector3(drag.magnitude*0.3f, 1f,1f);
+            transform.rotation = Quaternion.Euler(0f, 0f, angle); 
         }
         else if(Input.GetMouseButtonUp(0)){ //終わり
-            n=2;
+            dragPhase=2;
         } 
     }
 }

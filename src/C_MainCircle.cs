@@ -9,7 +9,7 @@ public class C_MainCircle : MonoBehaviour
     Vector2 hoge;
     Vector2 force;
     Vector2 nowpos;
-    Vector2 kariforce;
+    Vector2 sourceForce;
     Vector2 field;
     Vector2 velocity;
     Rigidbody2D rigid2D;
@@ -96,27 +96,27 @@ public class C_MainCircle : MonoBehaviour
         // Sign is per unit product num*thisnum: MINUS is subtracted and PLUS added, so like-signed
         // products repel and unlike ones attract.
         for(i=0;i<minus_gos.Length;i++){
-            kariforce = new Vector2(minus_gos[i].transform.position.x, minus_gos[i].transform.position.y) - nowpos;
-            if(kariforce.sqrMagnitude > 0.001f){
+            sourceForce = new Vector2(minus_gos[i].transform.position.x, minus_gos[i].transform.position.y) - nowpos;
+            if(sourceForce.sqrMagnitude > 0.001f){
                 num = minus_gos[i].GetComponent<C_num>();
-                kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
-                force = force - kariforce;
+                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                force = force - sourceForce;
             }
         }
         for(i=0;i<plus_gos.Length;i++){
-            kariforce = new Vector2(plus_gos[i].transform.position.x, plus_gos[i].transform.position.y) - nowpos;
-            if(kariforce.sqrMagnitude > 0.001f){
+            sourceForce = new Vector2(plus_gos[i].transform.position.x, plus_gos[i].transform.position.y) - nowpos;
+            if(sourceForce.sqrMagnitude > 0.001f){
                 num = plus_gos[i].GetComponent<C_num>();
-                kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
-                force = force + kariforce;
+                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                force = force + sourceForce;
             }
         }
         // The goal is also a charge, acting like a PLUS source by its C_num value.
-        kariforce = new Vector2(goal.transform.position.x, goal.transform.position.y) - nowpos;
-        if(kariforce.sqrMagnitude > 0.001f){
+        sourceForce = new Vector2(goal.transform.position.x, goal.transform.position.y) - nowpos;
+        if(sourceForce.sqrMagnitude > 0.001f){
             num = goal.GetComponent<C_num>();
-            kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
-            force = force + kariforce;
+            sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+            force = force + sourceForce;
         }
         // The field is subtracted here but added in C_plus, so it pushes this body and plus
         // charges opposite ways.

@@ -9,7 +9,7 @@ public class C_arrow : MonoBehaviour
     Vector2 hoge;
     Vector2 force;
     Vector2 nowpos;
-    Vector2 kariforce;
+    Vector2 sourceForce;
     Vector2 field;
     int i;
     int thisnum;
@@ -36,37 +36,37 @@ public class C_arrow : MonoBehaviour
         // Signs are the mirror of C_minus: MINUS adds, PLUS and goal subtract, so the arrow shows
         // the push on a positive charge.
         for(i=0;i<minus_gos.Length;i++){
-            kariforce = new Vector2(minus_gos[i].transform.position.x, minus_gos[i].transform.position.y) - nowpos;
+            sourceForce = new Vector2(minus_gos[i].transform.position.x, minus_gos[i].transform.position.y) - nowpos;
             // Skips sources closer than about 0.03 units, so a charge on this spot does not divide
             // by near zero.
-            if(kariforce.sqrMagnitude > 0.001f){
+            if(sourceForce.sqrMagnitude > 0.001f){
                 num = minus_gos[i].GetComponent<C_num>();
                 // Inverse-square pull: charge 2 at distance 2 gives 2*1/4 = 0.5 along the unit
                 // vector.
-                kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
-                force = force + kariforce;
+                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                force = force + sourceForce;
             }
         }
         for(i=0;i<plus_gos.Length;i++){
-            kariforce = new Vector2(plus_gos[i].transform.position.x, plus_gos[i].transform.position.y) - nowpos;
-            if(kariforce.sqrMagnitude > 0.001f){
+            sourceForce = new Vector2(plus_gos[i].transform.position.x, plus_gos[i].transform.position.y) - nowpos;
+            if(sourceForce.sqrMagnitude > 0.001f){
                 num = plus_gos[i].GetComponent<C_num>();
-                kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
-                force = force - kariforce;
+                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                force = force - sourceForce;
             }
         }
         // Unlike the loops, this lookup has no null check; a scene with no GOAL-tagged object
         // fails here.
-        kariforce = new Vector2(goal.transform.position.x, goal.transform.position.y) - nowpos;
-        if(kariforce.sqrMagnitude > 0.001f){
+        sourceForce = new Vector2(goal.transform.position.x, goal.transform.position.y) - nowpos;
+        if(sourceForce.sqrMagnitude > 0.001f){
             num = goal.GetComponent<C_num>();
-            kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
-            force = force - kariforce;
+            sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+            force = force - sourceForce;
         }
         force = force + field;
 
-        float kari = Mathf.Atan2((float)(1f*force.y),(float)(1f*force.x) ) * 180f / Mathf.PI;
-        transform.rotation = Quaternion.Euler(0f, 0f, kari);
+        float angle = Mathf.Atan2((float)(1f*force.y),(float)(1f*force.x) ) * 180f / Mathf.PI;
+        transform.rotation = Quaternion.Euler(0f, 0f, angle);
 
         // Length is a sigmoid minus 0.5, so zero force gives 0 and large force tends to 0.5; force
         // 0.01 gives exp(-1), about 0.23.

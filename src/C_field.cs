@@ -6,27 +6,27 @@ using UnityEngine;
 public class C_field : MonoBehaviour
 {
     public Vector2 field;
-    Vector3 huga;
+    Vector3 authoredScale;
 
     // Start is called before the first frame update
     void Start()
     {
         // Keeps the authored scale so it can be restored after the field returns from zero.
-        huga = transform.localScale;
+        authoredScale = transform.localScale;
     }
 
     // Update is called once per frame
     void Update()
     {
-        float kari = Mathf.Atan2((float)(1f*field.y),(float)(1f*field.x) ) * 180f / Mathf.PI;
+        float angle = Mathf.Atan2((float)(1f*field.y),(float)(1f*field.x) ) * 180f / Mathf.PI;
         // Zero field has no direction, so the arrow is shrunk to nothing instead of pointing along
         // angle 0.
         if(field.sqrMagnitude == 0f){
             transform.localScale = new Vector3(0f,0f,0f);
         }
         else{
-            transform.localScale = huga;
+            transform.localScale = authoredScale;
         }
-        transform.rotation = Quaternion.Euler(0f, 0f, kari);
+        transform.rotation = Quaternion.Euler(0f, 0f, angle);
     }
 }

@@ -8,7 +8,7 @@ public class C_minus : MonoBehaviour
     Vector2 hoge;
     Vector2 force;
     Vector2 nowpos;
-    Vector2 kariforce;
+    Vector2 sourceForce;
     Vector2 field;
     Rigidbody2D rigid2D;
     int i;
@@ -49,28 +49,28 @@ public class C_minus : MonoBehaviour
         // Every MINUS body, this one too, is found again each physics step; the distance check
         // drops itself.
         for(i=0;i<minus_gos.Length;i++){
-            kariforce = new Vector2(minus_gos[i].transform.position.x, minus_gos[i].transform.position.y) - nowpos;
+            sourceForce = new Vector2(minus_gos[i].transform.position.x, minus_gos[i].transform.position.y) - nowpos;
             // Sources nearer than sqrt(0.001), about 0.032, are ignored to keep the force finite.
-            if(kariforce.sqrMagnitude > 0.001f){
+            if(sourceForce.sqrMagnitude > 0.001f){
                 num = minus_gos[i].GetComponent<C_num>();
                 // Two unit charges 1 apart give force 1 before the gain of 10.
-                kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
-                force = force - kariforce;
+                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                force = force - sourceForce;
             }
         }
         for(i=0;i<plus_gos.Length;i++){
-            kariforce = new Vector2(plus_gos[i].transform.position.x, plus_gos[i].transform.position.y) - nowpos;
-            if(kariforce.sqrMagnitude > 0.001f){
+            sourceForce = new Vector2(plus_gos[i].transform.position.x, plus_gos[i].transform.position.y) - nowpos;
+            if(sourceForce.sqrMagnitude > 0.001f){
                 num = plus_gos[i].GetComponent<C_num>();
-                kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
-                force = force + kariforce;
+                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                force = force + sourceForce;
             }
         }
-        kariforce = new Vector2(goal.transform.position.x, goal.transform.position.y) - nowpos;
-        if(kariforce.sqrMagnitude > 0.001f){
+        sourceForce = new Vector2(goal.transform.position.x, goal.transform.position.y) - nowpos;
+        if(sourceForce.sqrMagnitude > 0.001f){
             num = goal.GetComponent<C_num>();
-            kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
-            force = force + kariforce;
+            sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+            force = force + sourceForce;
         }
         // The field pushes against its vector, opposite the push on C_plus.
         force = force - field;

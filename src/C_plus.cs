@@ -8,7 +8,7 @@ public class C_plus : MonoBehaviour
     Vector2 hoge;
     Vector2 force;
     Vector2 nowpos;
-    Vector2 kariforce;
+    Vector2 sourceForce;
     Vector2 field;
     Rigidbody2D rigid2D;
     int i;
@@ -55,27 +55,27 @@ public class C_plus : MonoBehaviour
 
         // Signs mirror C_minus: MINUS is added, PLUS and goal subtracted.
         for(i=0;i<minus_gos.Length;i++){
-            kariforce = new Vector2(minus_gos[i].transform.position.x, minus_gos[i].transform.position.y) - nowpos;
-            if(kariforce.sqrMagnitude > 0.001f){
+            sourceForce = new Vector2(minus_gos[i].transform.position.x, minus_gos[i].transform.position.y) - nowpos;
+            if(sourceForce.sqrMagnitude > 0.001f){
                 num = minus_gos[i].GetComponent<C_num>();
-                kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
-                force = force + kariforce;
+                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                force = force + sourceForce;
             }
         }
         for(i=0;i<plus_gos.Length;i++){
-            kariforce = new Vector2(plus_gos[i].transform.position.x, plus_gos[i].transform.position.y) - nowpos;
-            if(kariforce.sqrMagnitude > 0.001f){
+            sourceForce = new Vector2(plus_gos[i].transform.position.x, plus_gos[i].transform.position.y) - nowpos;
+            if(sourceForce.sqrMagnitude > 0.001f){
                 num = plus_gos[i].GetComponent<C_num>();
-                kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
-                force = force - kariforce;
+                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                force = force - sourceForce;
             }
         }
         // The goal acts on this body like a PLUS source, the opposite sign to the ball.
-        kariforce = new Vector2(goal.transform.position.x, goal.transform.position.y) - nowpos;
-        if(kariforce.sqrMagnitude > 0.001f){
+        sourceForce = new Vector2(goal.transform.position.x, goal.transform.position.y) - nowpos;
+        if(sourceForce.sqrMagnitude > 0.001f){
             num = goal.GetComponent<C_num>();
-            kariforce = (float)(num.num*thisnum) * kariforce.normalized/kariforce.sqrMagnitude;
-            force = force - kariforce;
+            sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+            force = force - sourceForce;
         }
         // Added here but subtracted in C_minus and C_MainCircle, so the field splits opposite
         // charges.
