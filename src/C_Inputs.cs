@@ -7,7 +7,6 @@ public class C_Inputs : MonoBehaviour
 {
     Vector3 position;
     public static Vector3 mousepos;
-    Vector3 screenToWorldPointPosition;
     // Start is called before the first frame update
     
     void Start()
@@ -21,7 +20,6 @@ public class C_Inputs : MonoBehaviour
         // Screen point needs a depth; 10 is the distance in front of the main camera used for the
         // conversion.
         position.z = 10f;
-        screenToWorldPointPosition = Camera.main.ScreenToWorldPoint(position);
-        mousepos = screenToWorldPointPosition;
+        mousepos = Camera.main.ScreenToWorldPoint(position);
     }
 }

@@ -27,7 +27,7 @@ public class C_MainArrow : MonoBehaviour
         else if(Input.GetMouseButton(0) && dragPhase!=0 && dragPhase!=2){ //動いている
             drag =  new Vector2(Input.mousePosition.x,Input.mousePosition.y) -dragStart;
             // Direction is negated: the arrow points opposite the drag, the way the ball is flung.
-            angle = Mathf.Atan2((float)(-1f*drag.y),(float)(-1f*drag.x) ) * 180f / Mathf.PI;
+            angle = Mathf.Atan2(-drag.y, -drag.x) * 180f / Mathf.PI;
             // Pixels are scaled down: a 100-pixel drag gives length 1 and scale 0.3.
             drag = drag *0.01f;
             transform.localScale = new Vector3(drag.magnitude*0.3f, 1f,1f);

@@ -6,7 +6,6 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class C_MainCircle : MonoBehaviour
 {
-    Vector2 hoge;
     Vector2 force;
     Vector2 nowpos;
     Vector2 sourceForce;
@@ -19,7 +18,6 @@ public class C_MainCircle : MonoBehaviour
     public int life;
     private string nowScene;
     private int nextScene;
-    private int hogehogehoge = 0;
     private bool started = false;
     private bool cleared = false;
     private float totalTime = 0f;
@@ -35,7 +33,6 @@ public class C_MainCircle : MonoBehaviour
         // then a number.
         nextScene = int.Parse(nowScene.Substring(5)) +1;
         rigid2D = GetComponent<Rigidbody2D>();
-        hoge = new Vector2(1,1);
         force = new Vector2(0,0);
         rigid2D.AddForce(new Vector2(0,0));
         thisnum = GetComponent<C_num>().num;
@@ -99,7 +96,7 @@ public class C_MainCircle : MonoBehaviour
             sourceForce = new Vector2(minus_gos[i].transform.position.x, minus_gos[i].transform.position.y) - nowpos;
             if(sourceForce.sqrMagnitude > 0.001f){
                 num = minus_gos[i].GetComponent<C_num>();
-                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                sourceForce = num.num*thisnum * sourceForce.normalized/sourceForce.sqrMagnitude;
                 force = force - sourceForce;
             }
         }
@@ -107,7 +104,7 @@ public class C_MainCircle : MonoBehaviour
             sourceForce = new Vector2(plus_gos[i].transform.position.x, plus_gos[i].transform.position.y) - nowpos;
             if(sourceForce.sqrMagnitude > 0.001f){
                 num = plus_gos[i].GetComponent<C_num>();
-                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                sourceForce = num.num*thisnum * sourceForce.normalized/sourceForce.sqrMagnitude;
                 force = force + sourceForce;
             }
         }
@@ -115,7 +112,7 @@ public class C_MainCircle : MonoBehaviour
         sourceForce = new Vector2(goal.transform.position.x, goal.transform.position.y) - nowpos;
         if(sourceForce.sqrMagnitude > 0.001f){
             num = goal.GetComponent<C_num>();
-            sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+            sourceForce = num.num*thisnum * sourceForce.normalized/sourceForce.sqrMagnitude;
             force = force + sourceForce;
         }
         // The field is subtracted here but added in C_plus, so it pushes this body and plus

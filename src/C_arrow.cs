@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class C_arrow : MonoBehaviour
 {
-    Vector2 hoge;
     Vector2 force;
     Vector2 nowpos;
     Vector2 sourceForce;
@@ -14,7 +13,6 @@ public class C_arrow : MonoBehaviour
     int i;
     int thisnum;
     C_num num;
-    int limit = 1;
 
     // Start is called before the first frame update
     void Start()
@@ -43,7 +41,7 @@ public class C_arrow : MonoBehaviour
                 num = minus_gos[i].GetComponent<C_num>();
                 // Inverse-square pull: charge 2 at distance 2 gives 2*1/4 = 0.5 along the unit
                 // vector.
-                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                sourceForce = num.num*thisnum * sourceForce.normalized/sourceForce.sqrMagnitude;
                 force = force + sourceForce;
             }
         }
@@ -51,7 +49,7 @@ public class C_arrow : MonoBehaviour
             sourceForce = new Vector2(plus_gos[i].transform.position.x, plus_gos[i].transform.position.y) - nowpos;
             if(sourceForce.sqrMagnitude > 0.001f){
                 num = plus_gos[i].GetComponent<C_num>();
-                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                sourceForce = num.num*thisnum * sourceForce.normalized/sourceForce.sqrMagnitude;
                 force = force - sourceForce;
             }
         }
@@ -60,12 +58,12 @@ public class C_arrow : MonoBehaviour
         sourceForce = new Vector2(goal.transform.position.x, goal.transform.position.y) - nowpos;
         if(sourceForce.sqrMagnitude > 0.001f){
             num = goal.GetComponent<C_num>();
-            sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+            sourceForce = num.num*thisnum * sourceForce.normalized/sourceForce.sqrMagnitude;
             force = force - sourceForce;
         }
         force = force + field;
 
-        float angle = Mathf.Atan2((float)(1f*force.y),(float)(1f*force.x) ) * 180f / Mathf.PI;
+        float angle = Mathf.Atan2(force.y, force.x) * 180f / Mathf.PI;
         transform.rotation = Quaternion.Euler(0f, 0f, angle);
 
         // Length is a sigmoid minus 0.5, so zero force gives 0 and large force tends to 0.5; force

@@ -18,7 +18,7 @@ public class C_field : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float angle = Mathf.Atan2((float)(1f*field.y),(float)(1f*field.x) ) * 180f / Mathf.PI;
+        float angle = Mathf.Atan2(field.y, field.x) * 180f / Mathf.PI;
         // Zero field has no direction, so the arrow is shrunk to nothing instead of pointing along
         // angle 0.
         if(field.sqrMagnitude == 0f){

@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class C_minus : MonoBehaviour
 {
-    Vector2 hoge;
     Vector2 force;
     Vector2 nowpos;
     Vector2 sourceForce;
@@ -19,7 +18,6 @@ public class C_minus : MonoBehaviour
     void Start()
     {
         rigid2D = GetComponent<Rigidbody2D>();
-        hoge = new Vector2(1,1);
         force = new Vector2(0,0);
         rigid2D.AddForce(new Vector2(0,0));
         thisnum = GetComponent<C_num>().num;
@@ -54,7 +52,7 @@ public class C_minus : MonoBehaviour
             if(sourceForce.sqrMagnitude > 0.001f){
                 num = minus_gos[i].GetComponent<C_num>();
                 // Two unit charges 1 apart give force 1 before the gain of 10.
-                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                sourceForce = num.num*thisnum * sourceForce.normalized/sourceForce.sqrMagnitude;
                 force = force - sourceForce;
             }
         }
@@ -62,21 +60,20 @@ public class C_minus : MonoBehaviour
             sourceForce = new Vector2(plus_gos[i].transform.position.x, plus_gos[i].transform.position.y) - nowpos;
             if(sourceForce.sqrMagnitude > 0.001f){
                 num = plus_gos[i].GetComponent<C_num>();
-                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                sourceForce = num.num*thisnum * sourceForce.normalized/sourceForce.sqrMagnitude;
                 force = force + sourceForce;
             }
         }
         sourceForce = new Vector2(goal.transform.position.x, goal.transform.position.y) - nowpos;
         if(sourceForce.sqrMagnitude > 0.001f){
             num = goal.GetComponent<C_num>();
-            sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+            sourceForce = num.num*thisnum * sourceForce.normalized/sourceForce.sqrMagnitude;
             force = force + sourceForce;
         }
         // The field pushes against its vector, opposite the push on C_plus.
         force = force - field;
         force = 10f*force;
 
-        //get rigidbody2d add force force;
         rigid2D.AddForce(force);
     }
 }

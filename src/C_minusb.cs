@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class C_minusb : MonoBehaviour
 {
-    // Public instance fields
     public GameObject plus;
 
     private bool isactive;

@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class C_plus : MonoBehaviour
 {
-    Vector2 hoge;
     Vector2 force;
     Vector2 nowpos;
     Vector2 sourceForce;
@@ -15,7 +14,6 @@ public class C_plus : MonoBehaviour
     C_num num;
     int thisnum;
     GameObject obj;
-    // Public instance fields
     public GameObject sminus;
     public GameObject plus;
     public GameObject nutral;
@@ -24,7 +22,6 @@ public class C_plus : MonoBehaviour
     void Start()
     {
         rigid2D = GetComponent<Rigidbody2D>();
-        hoge = new Vector2(1,1);
         force = new Vector2(0,0);
         rigid2D.AddForce(new Vector2(0,0));
         // Also sets the frame cap, so stages without the ball still run at 60.
@@ -58,7 +55,7 @@ public class C_plus : MonoBehaviour
             sourceForce = new Vector2(minus_gos[i].transform.position.x, minus_gos[i].transform.position.y) - nowpos;
             if(sourceForce.sqrMagnitude > 0.001f){
                 num = minus_gos[i].GetComponent<C_num>();
-                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                sourceForce = num.num*thisnum * sourceForce.normalized/sourceForce.sqrMagnitude;
                 force = force + sourceForce;
             }
         }
@@ -66,7 +63,7 @@ public class C_plus : MonoBehaviour
             sourceForce = new Vector2(plus_gos[i].transform.position.x, plus_gos[i].transform.position.y) - nowpos;
             if(sourceForce.sqrMagnitude > 0.001f){
                 num = plus_gos[i].GetComponent<C_num>();
-                sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+                sourceForce = num.num*thisnum * sourceForce.normalized/sourceForce.sqrMagnitude;
                 force = force - sourceForce;
             }
         }
@@ -74,7 +71,7 @@ public class C_plus : MonoBehaviour
         sourceForce = new Vector2(goal.transform.position.x, goal.transform.position.y) - nowpos;
         if(sourceForce.sqrMagnitude > 0.001f){
             num = goal.GetComponent<C_num>();
-            sourceForce = (float)(num.num*thisnum) * sourceForce.normalized/sourceForce.sqrMagnitude;
+            sourceForce = num.num*thisnum * sourceForce.normalized/sourceForce.sqrMagnitude;
             force = force - sourceForce;
         }
         // Added here but subtracted in C_minus and C_MainCircle, so the field splits opposite
@@ -82,7 +79,6 @@ public class C_plus : MonoBehaviour
         force = force + field;
         force = 10f*force;
 
-        //get rigidbody2d add force force;
         rigid2D.AddForce(force);
     }
 

@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class C_sminus : MonoBehaviour
 {
-    // Public instance fields
     public static int num;
     public GameObject splus;
     public GameObject hamon;
