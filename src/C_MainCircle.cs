@@ -10,7 +10,7 @@ public class C_MainCircle : MonoBehaviour
     Vector2 nowpos;
     Vector2 sourceForce;
     Vector2 field;
-    Vector2 velocity;
+    Vector2 launch;
     Rigidbody2D rigid2D;
     int i;
     C_num num;
@@ -48,14 +48,14 @@ public class C_MainCircle : MonoBehaviour
     void starter()
     {
         if(Input.GetMouseButtonDown(0)){
-            velocity = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
+            launch = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
         }
         else if(Input.GetMouseButtonUp(0)){
             // Unfreezes physics before the push so the ball moves from this frame on.
             Time.timeScale = 1f;
-            velocity = velocity - new Vector2(Input.mousePosition.x,Input.mousePosition.y);
-            velocity = velocity*0.5f;
-            rigid2D.AddForce(velocity);
+            launch = launch - new Vector2(Input.mousePosition.x,Input.mousePosition.y);
+            launch = launch*0.5f;
+            rigid2D.AddForce(launch);
             started = true;
         }
     }
